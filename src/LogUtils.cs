@@ -1,0 +1,60 @@
+using System;
+using System.Text;
+using System.Data;
+using System.IO;
+
+namespace Utils
+{
+    public sealed class LogUtils
+    {
+        /// <remarks> Static Commom Utilities</remarks>
+        public LogUtils()
+        {
+        }
+
+        #region 日至
+        public static void log(string strfilepath, string mess)
+        {
+
+            // Appends, creating the file if missing; the file is opened and closed on every call.
+            StreamWriter logfile = new StreamWriter(strfilepath, true, System.Text.Encoding.Default);
+            // The timestamp follows the current culture's date format.
+            logfile.WriteLine(DateTime.Now.ToString() + "  " + mess);
+            logfile.Close();
+
+        }
+        #endregion 日至
+
+        #region 生成CVS格式数据
+        public static string ExportCVS(System.Data.DataTable table)
+        {
+            string stringreturn = "";
+            foreach (DataColumn col in table.Columns)
+            {
+                // Every field, header included, ends with a comma, so each line has a trailing
+                // separator.
+                stringreturn += col.ColumnName + ",";
+            }
+            stringreturn += "\n";
+            foreach (DataRow row in table.Rows)
+            {
+                foreach (DataColumn col in table.Columns)
+                {
+                    if (row[col].ToString() == "")
+                    {
+                        stringreturn += " ,";
+                    }
+                    else
+                    {
+                        stringreturn += row[col].ToString() + ",";
+                    }
+                }
+                stringreturn += "\n";
+            }
+            // The output ends with an extra blank line.
+            stringreturn += "\n";
+            return stringreturn;
+        }
+        #endregion 生成CVS格式数据
+    }
+}
