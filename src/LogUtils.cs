@@ -18,9 +18,15 @@ namespace Utils
 
             // Appends, creating the file if missing; the file is opened and closed on every call.
             StreamWriter logfile = new StreamWriter(strfilepath, true, System.Text.Encoding.Default);
-            // The timestamp follows the current culture's date format.
-            logfile.WriteLine(DateTime.Now.ToString() + "  " + mess);
-            logfile.Close();
+            try
+            {
+                // The timestamp follows the current culture's date format.
+                logfile.WriteLine(DateTime.Now.ToString() + "  " + mess);
+            }
+            finally
+            {
+                logfile.Close();
+            }
 
         }
         #endregion 日至
@@ -33,7 +39,7 @@ namespace Utils
             {
                 // Every field, header included, ends with a comma, so each line has a trailing
                 // separator.
-                stringreturn += col.ColumnName + ",";
+                stringreturn += quoteCVS(col.ColumnName) + ",";
             }
             stringreturn += "\n";
             foreach (DataRow row in table.Rows)
@@ -46,7 +52,7 @@ namespace Utils
                     }
                     else
                     {
-                        stringreturn += row[col].ToString() + ",";
+                        stringreturn += quoteCVS(row[col].ToString()) + ",";
                     }
                 }
                 stringreturn += "\n";
@@ -54,6 +60,14 @@ namespace Utils
             // The output ends with an extra blank line.
             stringreturn += "\n";
             return stringreturn;
+        }
+
+        // A field holding a comma, quote or line break is put in quotes, its quotes doubled.
+        private static string quoteCVS(string field)
+        {
+            if (field.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+                return field;
+            return "\"" + field.Replace("\"", "\"\"") + "\"";
         }
         #endregion 生成CVS格式数据
     }

@@ -32,10 +32,11 @@ namespace Utils
             data1 = data.Split(sp);
             foreach (string myStr in data1)
             {
-                data2 = myStr.Split('=');
+                // Split at the first '=' only, so a value may itself hold '='.
+                data2 = myStr.Split('=', 2);
                 // There is no break, so the last matching key wins; with no match the default is
-                // returned.
-                if (data2[0] == key)
+                // returned. An entry with no '=' holds no value and is passed over.
+                if (data2[0] == key && data2.Length > 1)
                 {
                     defaultValue = data2[1].TrimEnd('\n');
                 }

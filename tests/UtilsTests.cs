@@ -31,7 +31,8 @@ namespace Utils.Tests
             table.Columns.Add("B");
             table.Rows.Add("1", "");
             table.Rows.Add(DBNull.Value, "x");
-            Assert.Equal("A,B,\n1, ,\n ,x,\n\n", LogUtils.ExportCVS(table));
+            table.Rows.Add("1,5", "say \"hi\"\nbye");
+            Assert.Equal("A,B,\n1, ,\n ,x,\n\"1,5\",\"say \"\"hi\"\"\nbye\",\n\n", LogUtils.ExportCVS(table));
         }
 
         [Fact]
