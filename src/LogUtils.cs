@@ -31,7 +31,7 @@ namespace Utils
         }
         #endregion 日至
 
-        #region 生成CVS格式数据
+        #region 生成CSV格式数据
         public static string ExportCVS(System.Data.DataTable table)
         {
             string stringreturn = "";
@@ -39,7 +39,7 @@ namespace Utils
             {
                 // Every field, header included, ends with a comma, so each line has a trailing
                 // separator.
-                stringreturn += quoteCVS(col.ColumnName) + ",";
+                stringreturn += quoteCSV(col.ColumnName) + ",";
             }
             stringreturn += "\n";
             foreach (DataRow row in table.Rows)
@@ -52,7 +52,7 @@ namespace Utils
                     }
                     else
                     {
-                        stringreturn += quoteCVS(row[col].ToString()) + ",";
+                        stringreturn += quoteCSV(row[col].ToString()) + ",";
                     }
                 }
                 stringreturn += "\n";
@@ -63,12 +63,12 @@ namespace Utils
         }
 
         // A field holding a comma, quote or line break is put in quotes, its quotes doubled.
-        private static string quoteCVS(string field)
+        private static string quoteCSV(string field)
         {
             if (field.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
                 return field;
             return "\"" + field.Replace("\"", "\"\"") + "\"";
         }
-        #endregion 生成CVS格式数据
+        #endregion 生成CSV格式数据
     }
 }
