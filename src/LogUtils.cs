@@ -12,7 +12,7 @@ namespace Utils
         {
         }
 
-        #region 日至
+        #region 日志
         public static void log(string strfilepath, string mess)
         {
 
@@ -29,7 +29,7 @@ namespace Utils
             }
 
         }
-        #endregion 日至
+        #endregion 日志
 
         #region 生成CSV格式数据
         public static string ExportCVS(System.Data.DataTable table)
