@@ -28,25 +28,24 @@ namespace Utils
         }
         public static string extractValue(string data, char sp, string key, string defaultValue)
         {
-            string[] data1, data2;
-            data1 = data.Split(sp);
-            foreach (string myStr in data1)
+            string[] entries, pair;
+            entries = data.Split(sp);
+            foreach (string entry in entries)
             {
                 // Split at the first '=' only, so a value may itself hold '='.
-                data2 = myStr.Split('=', 2);
+                pair = entry.Split('=', 2);
                 // There is no break, so the last matching key wins; with no match the default is
                 // returned. An entry with no '=' holds no value and is passed over.
-                if (data2[0] == key && data2.Length > 1)
+                if (pair[0] == key && pair.Length > 1)
                 {
-                    defaultValue = data2[1].TrimEnd('\n');
+                    defaultValue = pair[1].TrimEnd('\n');
                 }
             }
             return defaultValue;
         }
         public static int extractIntValue(string data, char sp, string key, int defaultValue)
         {
-            string tmpStr = extractValue(data, sp, key, defaultValue.ToString());
-            return int.Parse(tmpStr);
+            return int.Parse(extractValue(data, sp, key, defaultValue.ToString()));
         }
         #endregion 从数据中解析出相应的字符串
     }
